@@ -1,0 +1,47 @@
+using UnityEngine;
+
+public class BearScript : ObstacleScript
+{
+    public float speedX;
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        Vector2 pos = GameObject.Find("Body").GetComponent<Transform>().position; // Position of player
+        Vector2 objective = this.gameObject.transform.position; //Position of bear
+        int distance = GetDirection(pos.x, objective.x); // Calculate direction
+        // The bear moves speedX units per frame toward the player's x, so its speed depends on the
+        // frame rate.
+        float xcoordinate = objective.x + speedX * distance;
+
+        // Only x changes; the bear keeps its height and sits at z = 0.
+        this.gameObject.GetComponent<Transform>().position = new Vector3(xcoordinate, objective.y, 0);
+
+    }
+
+    /// <summary>
+    /// Returns 1, -1 or 0, which is the sign of target minus bear.
+    /// </summary>
+    private int GetDirection(float targetCoordinate, float bearCoordinate)
+    {
+        int direction;
+        if(targetCoordinate - bearCoordinate > 0)
+        {
+            direction = 1;
+        }
+        else if(targetCoordinate - bearCoordinate < 0)
+        {
+            direction = -1;
+        }
+        else
+        {
+            direction = 0;
+        }
+        return direction;
+    }
+}

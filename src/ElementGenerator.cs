@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// Each method returns a prefab and a spawn position; the caller does the instantiating.
+/// </summary>
+public interface ElementGenerator
+{
+    NewElement GenerateEnemy(int markovSizeState);
+
+    NewElement GenerateStar(float verticalDistanceBetweenCoins);
+
+    NewElement GenerateSlowDown();
+
+    NewElement GenerateLive();
+
+    NewElement GenerateSnowBall();
+
+
+}
