@@ -1,6 +1,7 @@
 using UnityEngine;
 
 /// <summary>
+/// Each method returns one new pickup or obstacle.
 /// Each method returns a prefab and a spawn position; the caller does the instantiating.
 /// </summary>
 public interface ElementGenerator

@@ -22,6 +22,7 @@ public class PlayerScript : MonoBehaviour
         horizontalForce = initialHorizontalForce;
         centeringForce = initialCenteringForce;
         directionChangeForce = initialDirectionChangeForce;
+        LivesScript.UpdateLivesNumber(lives);
     }
 
     // Update is called once per frame

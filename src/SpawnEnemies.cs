@@ -124,11 +124,12 @@ public class SpawnEnemies : MonoBehaviour
             snowBalls.Add(Instantiate(newSnowBall.element, newSnowBall.newPosition, Quaternion.identity));
         }
         // Removes elements that are more than 10 units above the player, which is behind it as it
-        // falls.
+        // falls, and snowballs more than 10 units below it.
         DeleteEnemiesOutOfBounds();
         DeleteCoinsOutOfBounds();
         DeletePotionsOutOfBounds();
         DeleteLiveOutOfBounds();
+        DeleteSnowBallsOutOfBounds();
     }
 
     private void DeleteEnemiesOutOfBounds()
@@ -182,12 +183,12 @@ public class SpawnEnemies : MonoBehaviour
     {
         List<GameObject> aux = new List<GameObject>(snowBalls);
         
-        for (int i=0; i< snowBalls.Count; i++)
+        for (int i=0; i< aux.Count; i++)
         {
-            GameObject snow = snowBalls[i];
+            GameObject snow = aux[i];
             if (snow.transform.position.y < GameObject.Find("Body").GetComponent<Transform>().position.y - 10  )
             {
-                coins.Remove(snow);
+                snowBalls.Remove(snow);
                 Destroy(snow);
             }
         }
@@ -225,7 +226,7 @@ public class SpawnEnemies : MonoBehaviour
     {
         if (spawnRate > 0.25)
         {
-            spawnRate -= 0.015f;
+            spawnRate = Math.Max(0.25f, spawnRate - 0.015f);
         }
     }
 
