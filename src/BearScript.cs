@@ -12,15 +12,15 @@ public class BearScript : ObstacleScript
     // Update is called once per frame
     void Update()
     {
-        Vector2 pos = GameObject.Find("Body").GetComponent<Transform>().position; // Position of player
-        Vector2 objective = this.gameObject.transform.position; //Position of bear
-        int distance = GetDirection(pos.x, objective.x); // Calculate direction
+        Vector2 playerPosition = GameObject.Find("Body").GetComponent<Transform>().position; // Position of player
+        Vector2 bearPosition = this.gameObject.transform.position; //Position of bear
+        int direction = GetDirection(playerPosition.x, bearPosition.x); // Calculate direction
         // The bear moves speedX units per frame toward the player's x, so its speed depends on the
         // frame rate.
-        float xcoordinate = objective.x + speedX * distance;
+        float xcoordinate = bearPosition.x + speedX * direction;
 
         // Only x changes; the bear keeps its height and sits at z = 0.
-        this.gameObject.GetComponent<Transform>().position = new Vector3(xcoordinate, objective.y, 0);
+        this.gameObject.GetComponent<Transform>().position = new Vector3(xcoordinate, bearPosition.y, 0);
 
     }
 
